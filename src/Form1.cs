@@ -210,6 +210,47 @@ namespace MrgSort
 			listBox1.Items.Add(global::System.Convert.ToString(textBox1.Text));
 			textBox1.Text = "";
 		}
+		private unsafe void button2_Click(object sender, EventArgs e)
+		{
+			mergeSort(0, size - 1);
+			listBox2.Items.Clear();
+			for (int i = 0; i < size; i++)
+			{
+				listBox2.Items.Add(global::System.Convert.ToString(arr[i]));
+			}
+		}
+		/// <summary>
+		/// Sorts arr[low] to arr[high] ascending, merging through dt.
+		/// </summary>
+		private unsafe void mergeSort(int low, int high)
+		{
+			if (low >= high)
+			{
+				return;
+			}
+			int mid = (low + high) / 2;
+			mergeSort(low, mid);
+			mergeSort(mid + 1, high);
+			int i = low;
+			int j = mid + 1;
+			int k = low;
+			while (i <= mid && j <= high)
+			{
+				dt[k++] = arr[i] <= arr[j] ? arr[i++] : arr[j++];
+			}
+			while (i <= mid)
+			{
+				dt[k++] = arr[i++];
+			}
+			while (j <= high)
+			{
+				dt[k++] = arr[j++];
+			}
+			for (k = low; k <= high; k++)
+			{
+				arr[k] = dt[k];
+			}
+		}
 		private unsafe void Form1_Load(object sender, EventArgs e)
 		{
 			// Each buffer is 800 bytes, room for exactly 100 doubles at 8 bytes each; this sizing

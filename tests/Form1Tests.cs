@@ -106,8 +106,10 @@ public class Form1Tests
 		using (var form = Open())
 		{
 			Add(form, "5");
+			Press(form, "button2");
 			Press(form, "button4");
 			Assert.Empty(Shown(form, "listBox1"));
+			Assert.Empty(Shown(form, "listBox2"));
 			Add(form, "1");
 			Press(form, "button2");
 			Assert.Equal(new[] { "1" }, Shown(form, "listBox2"));

@@ -275,8 +275,12 @@ namespace MrgSort
 			// Resetting size makes the buffers reusable from slot 0 without freeing them.
 			size = 0;
 		}
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool v)
+		protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool v)
 		{
+			Module1.delete(dt);
+			Module1.delete(arr);
+			dt = null;
+			arr = null;
 			if (v)
 			{
 				try

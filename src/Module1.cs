@@ -13,5 +13,10 @@ namespace MrgSort
 		{
 			return (void*)global::System.Runtime.InteropServices.Marshal.AllocHGlobal((int)size);
 		}
+		// The native operator delete: frees memory from @new.
+		internal static unsafe void delete(void* p)
+		{
+			global::System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)p);
+		}
 	}
 }

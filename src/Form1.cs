@@ -1,10 +1,7 @@
-#pragma warning disable 109
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Drawing.Drawing2D;
-using System.Runtime.InteropServices;
 namespace MrgSort
 {
 	public partial class Form1 : Form
@@ -275,7 +272,7 @@ namespace MrgSort
 			// Resetting size makes the buffers reusable from slot 0 without freeing them.
 			size = 0;
 		}
-		protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool v)
+		protected override unsafe void Dispose(bool v)
 		{
 			Module1.delete(dt);
 			Module1.delete(arr);

@@ -42,15 +42,11 @@ namespace MrgSort
 				}
 			}
 		}
-		private void lf()
+		private void DisposeComponents()
 		{
 			if (components != null)
 			{
-				IDisposable t = (IDisposable)components;
-				if (t != null)
-				{
-					t.Dispose();
-				}
+				components.Dispose();
 			}
 		}
 		private void InitializeComponent()
@@ -272,17 +268,17 @@ namespace MrgSort
 			// Resetting size makes the buffers reusable from slot 0 without freeing them.
 			size = 0;
 		}
-		protected override unsafe void Dispose(bool v)
+		protected override unsafe void Dispose(bool disposing)
 		{
 			Module1.delete(dt);
 			Module1.delete(arr);
 			dt = null;
 			arr = null;
-			if (v)
+			if (disposing)
 			{
 				try
 				{
-					lf();
+					DisposeComponents();
 				}
 				finally
 				{

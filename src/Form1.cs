@@ -51,8 +51,7 @@ namespace MrgSort
 		}
 		private void InitializeComponent()
 		{
-			ComponentResourceManager component = null;
-			component = new ComponentResourceManager(typeof(Form1));
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(Form1));
 			textBox1 = new TextBox();
 			button1 = new Button();
 			listBox1 = new ListBox();
@@ -159,7 +158,7 @@ namespace MrgSort
 			//
 			AutoScaleDimensions = new SizeF(6f, 13f);
 			AutoScaleMode = AutoScaleMode.Font;
-			BackgroundImage = (Image)component.GetObject("$this.BackgroundImage");
+			BackgroundImage = (Image)resources.GetObject("$this.BackgroundImage");
 			ClientSize = new Size(284, 328);
 			Controls.Add(button4);
 			Controls.Add(label3);
@@ -200,7 +199,7 @@ namespace MrgSort
 			// Store before incrementing size, so size always counts filled slots.
 			arr[size] = value;
 			size++;
-			listBox1.Items.Add(global::System.Convert.ToString(textBox1.Text));
+			listBox1.Items.Add(textBox1.Text);
 			textBox1.Text = "";
 		}
 		private unsafe void button2_Click(object sender, EventArgs e)
@@ -248,8 +247,8 @@ namespace MrgSort
 		{
 			// Each buffer is 800 bytes, room for exactly 100 doubles at 8 bytes each; this sizing
 			// is what makes the size == 100 check in button1_Click keep writes in bounds.
-			dt = (double*)(void*)Module1.@new(800u);
-			arr = (double*)(void*)Module1.@new(800u);
+			dt = (double*)Module1.@new(800);
+			arr = (double*)Module1.@new(800);
 			size = 0;
 		}
 		/// <summary>

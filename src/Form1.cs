@@ -204,7 +204,7 @@ namespace MrgSort
 		}
 		private unsafe void button2_Click(object sender, EventArgs e)
 		{
-			mergeSort(0, size - 1);
+			MergeSort(0, size - 1);
 			listBox2.Items.Clear();
 			for (int i = 0; i < size; i++)
 			{
@@ -214,15 +214,15 @@ namespace MrgSort
 		/// <summary>
 		/// Sorts arr[low] to arr[high] ascending, merging through dt.
 		/// </summary>
-		private unsafe void mergeSort(int low, int high)
+		private unsafe void MergeSort(int low, int high)
 		{
 			if (low >= high)
 			{
 				return;
 			}
 			int mid = (low + high) / 2;
-			mergeSort(low, mid);
-			mergeSort(mid + 1, high);
+			MergeSort(low, mid);
+			MergeSort(mid + 1, high);
 			int i = low;
 			int j = mid + 1;
 			int k = low;
